@@ -139,6 +139,19 @@ public class Canvas_btn_ctrl_script : MonoBehaviour
 			slider.value = ao.progress;
 		}
 
+		if (Application.loadedLevel == 1 && Input.GetKeyDown (KeyCode.Escape) && !isQuitCanvasShow) {
+			quitCanvas.SetActive (true);
+			isHelpBtnClicked = true;
+			isQuitCanvasShow = true;
+
+			settingBtn.enabled = false;
+			helpBtn.enabled = false;
+			playBtn.enabled = false;
+			moreBtn.enabled = false;
+			shareBtn.enabled = false;
+			PlaySound.PauseBgMusic ();
+		}
+
 		if (myTimer < 1) {
 			moreGamesList [0].active = true;
 		} else if (myTimer > 1 && myTimer < 2) {
@@ -410,7 +423,7 @@ public class Canvas_btn_ctrl_script : MonoBehaviour
 		isSoundExitBtnClicked = false;
 		Time.timeScale = 1;
 		switch_Canvas_script_Menu.returnFromGame = true;
-		MyAudioSettings.soundEffects = PlayerPrefs.GetInt ("DeathSoundEffect");
+		MyAudioSettings.soundEffects = PlayerPrefs.GetInt ("DeathSoundEffect", 1);
 		Application.LoadLevel (1);
 	}
 	public void no_Quit_Btn_Clicked()

@@ -10,6 +10,34 @@ public class FPSmoveScript : MonoBehaviour
 
     public GameObject m1911Gun, mp5Gun, ak47Gun, sniperGun, shootGun;
     public FPSPlayer playerHitP;
+
+    void Awake()
+    {
+        int mission = Canvas_btn_ctrl_script.noOfMissionStart;
+        if (mission >= 2)
+        {
+            loadCheckpoint(m1911Gun, "m1911_" + mission);
+            loadCheckpoint(mp5Gun, "mp5_" + mission);
+            loadCheckpoint(ak47Gun, "ak47_" + mission);
+            loadCheckpoint(sniperGun, "sniper_" + mission);
+            loadCheckpoint(shootGun, "shootgun_" + mission);
+            if (PlayerPrefs.HasKey("player_life_" + mission))
+            {
+                playerHitP.hitPoints = PlayerPrefs.GetFloat("player_life_" + mission);
+            }
+        }
+    }
+
+    void loadCheckpoint(GameObject gun, string key)
+    {
+        if (PlayerPrefs.HasKey(key + "_ammo"))
+        {
+            gun.GetComponent<WeaponBehavior>().ammo = PlayerPrefs.GetInt(key + "_ammo");
+            gun.GetComponent<WeaponBehavior>().bulletsLeft = PlayerPrefs.GetInt(key + "_bullet");
+            gun.GetComponent<WeaponBehavior>().haveWeapon = true;
+        }
+    }
+
     void Update()
     {
         if (position1)

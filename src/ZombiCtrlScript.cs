@@ -220,6 +220,7 @@ public class ZombiCtrlScript : MonoBehaviour
 				    {
                         if (headshot) { noOfCash += 25f; }
                         else { noOfCash += 15f; }
+                        noOfDeath++;
 					    flag = false;
 				    } 
 		    }

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GamesReturnSwitchCanvas : MonoBehaviour
+{
+    public static bool flag;
+}

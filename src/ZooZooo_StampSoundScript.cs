@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class ZooZooo_StampSoundScript : MonoBehaviour
+{
+    public static bool isDoneZooZooo;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class toggleFloorLights : MonoBehaviour
+{
+    public static bool temp;
+}
