@@ -15,20 +15,26 @@ public static class Program
         Host.Report = reports.Add;
         Levels.Register();
         Host.Load(1);
-        string line = "";
-        while (line != null && !Host.HasQuit)
+        Print(reports);
+        string line;
+        while (!Host.HasQuit && (line = Console.ReadLine()) != null)
         {
-            foreach (var said in reports.GroupBy(r => r))
-            {
-                Console.WriteLine(said.Count() > 1 ? said.Key + " (x" + said.Count() + ")" : said.Key);
-            }
-            reports.Clear();
-            line = Console.ReadLine();
-            if (line != null && !Commands.Run(line))
+            if (!Commands.Run(line))
             {
                 Console.WriteLine("commands: click NAME | key escape | tap | shoot DAMAGE [head] | wait SECONDS | state");
             }
+            Print(reports);
         }
+    }
+
+    // What the stand-ins reported during one command, a repeated report once with its count.
+    static void Print(List<string> reports)
+    {
+        foreach (var said in reports.GroupBy(r => r))
+        {
+            Console.WriteLine(said.Count() > 1 ? said.Key + " (x" + said.Count() + ")" : said.Key);
+        }
+        reports.Clear();
     }
 }
 
