@@ -775,9 +775,9 @@ public class FPSrotateScript : MonoBehaviour
     {
         canvas_add_weapon.SetActive(true);
         Invoke("waitToContinueTrue", 0.8f);
-        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         weaponNametext.text = "MP5";
         setAddedWeaponImg.sprite = mp5Sprite;
         FPSmoveScript.position1 = true;
@@ -790,8 +790,8 @@ public class FPSrotateScript : MonoBehaviour
     {
         canvas_congratulation.SetActive(true);
         Invoke("waitToContinueTrue", 1.5f);
-        congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congratsTapToContinue.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congratsTapToContinue.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         FPSmoveScript.position2 = true;
         point2 = false;
         flag = true;
@@ -810,9 +810,9 @@ public class FPSrotateScript : MonoBehaviour
         Invoke("waitToContinueTrue", 1.5f);
         setAddedWeaponImg.sprite = ak47Sprite;
         weaponNametext.text = "AK47";
-        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         FPSmoveScript.position4_1 = true;
         point4 = false;
         flag = true;
@@ -867,8 +867,8 @@ public class FPSrotateScript : MonoBehaviour
     {
         canvas_congratulation.SetActive(true);
         Invoke("waitToContinueTrue", 1.5f);
-        congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congratsTapToContinue.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congratsTapToContinue.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         FPSmoveScript.position5 = true;
         point5 = false;
         flag = true;
@@ -891,9 +891,9 @@ public class FPSrotateScript : MonoBehaviour
         Invoke("waitToContinueTrue", 1.5f);
         setAddedWeaponImg.sprite = sniperSprite;
         weaponNametext.text = "SNIPER";
-        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         FPSmoveScript.position8_1 = true;
         point8 = false;
         flag = true;
@@ -902,8 +902,8 @@ public class FPSrotateScript : MonoBehaviour
     {
         canvas_congratulation.SetActive(true);
         Invoke("waitToContinueTrue", 1.5f);
-        congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congratsTapToContinue.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        congtatesImage.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congratsTapToContinue.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         FPSmoveScript.position9_1 = true;
         point9 = false;
         flag = true;
@@ -914,9 +914,9 @@ public class FPSrotateScript : MonoBehaviour
         Invoke("waitToContinueTrue", 1.5f);
         setAddedWeaponImg.sprite = shootgunSprite;
         weaponNametext.text = "SHOOTGUN";
-        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
-        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0.2f, Time.deltaTime);
+        weaponAddedImg.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        congrateTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
+        tapToContinueTxt.GetComponent<Animator>().SetFloat("weapon", 0.2f, 0, Time.deltaTime);
         FPSmoveScript.position10_1 = true;
         point10 = false;
         flag = true;

@@ -292,8 +292,8 @@ public class ZombiCtrlScript : MonoBehaviour
 	
     void isAttackTrueFunc()
     {
-        isAttack = true;
-        attackState = true;
+        isAttack = nav.remainingDistance <= nav.stoppingDistance;
+        attackState = isAttack;
         GUIScript.isAttack = false;
     }
 

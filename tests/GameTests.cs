@@ -97,6 +97,17 @@ public class GameTests : GameTest
     }
 
     [Fact]
+    public void ZombiesStopHittingAPlayerOutOfReach()
+    {
+        StartMission(1);
+        WaitFor(() => GUIScript.tempHitPoint < 100, 10);
+        Player.position = new Vector3(0, 0, 100);
+        float hitPoint = GUIScript.tempHitPoint;
+        Do("wait 3");
+        Assert.Equal(hitPoint, GUIScript.tempHitPoint);
+    }
+
+    [Fact]
     public void ShotZombiesDieForCashAndTheirBodiesGo()
     {
         StartMission(1);

@@ -112,9 +112,9 @@ public class MenuTests : GameTest
         Assert.Contains("[sound] CarHit", Log);
         Assert.Contains("[sound] BurningFire", Log);
         var zombies = UnityEngine.Object.FindObjectsOfType<liveMenuScript>().ToDictionary(z => z.name, z => z.GetComponent<Animator>());
-        Assert.Equal(0.2f, zombies["Yaku"].GetFloat("up"));
+        Assert.Equal(0.2f, zombies["Yaku"].GetFloat("up"), 2);
         Assert.Equal(0f, zombies["Prisoner"].GetFloat("up"));
-        Assert.Equal(0.2f, zombies["WarZombie"].GetFloat("attack"));
+        Assert.Equal(0.2f, zombies["WarZombie"].GetFloat("attack"), 2);
         PlayerPrefs.SetString("SoundOnOff", "OFF");
         Log.Clear();
         Do("wait 6");

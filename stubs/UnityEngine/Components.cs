@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): sound, animation, navigation and physics components.
-// Sounds are reported on the console instead of heard; an Animator takes a float at once, undamped; a
-// NavMeshAgent walks straight to its destination.
+// Sounds are reported on the console instead of heard; an Animator's float moves deltaTime / dampTime of
+// the way to its value at each SetFloat (at once when undamped); a NavMeshAgent walks straight to its destination.
 using System;
 using System.Collections.Generic;
 
@@ -68,7 +68,8 @@ namespace UnityEngine
 
         public void SetFloat(string name, float value, float dampTime, float deltaTime)
         {
-            floats[name] = value;
+            float current = GetFloat(name);
+            floats[name] = dampTime > 0 ? current + (value - current) * Math.Min(1, deltaTime / dampTime) : value;
         }
 
         public float GetFloat(string name)
