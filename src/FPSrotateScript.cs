@@ -565,7 +565,7 @@ public class FPSrotateScript : MonoBehaviour
 
     void ShowAds()
     {
-        Heyzap.HZBannerAd.ShowWithOptions (showOptions);
+        HZBannerAd.ShowWithOptions (showOptions);
         HZInterstitialAd.Show ();
     }
     void timeScaleZero()
