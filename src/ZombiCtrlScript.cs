@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 public class ZombiCtrlScript : MonoBehaviour
 {
@@ -86,7 +85,7 @@ public class ZombiCtrlScript : MonoBehaviour
         
 		if(MyAudioSettings.soundEffects == 1)
         {
-            audio.PlayOneShot(attackSound[UnityEngine.Random.Range(0, 3)], 0.7f); 
+            audio.PlayOneShot(attackSound[Random.Range(0, 3)], 0.7f); 
         }
 	}
 
@@ -105,7 +104,7 @@ public class ZombiCtrlScript : MonoBehaviour
             isPauseSound = false;
             if (MyAudioSettings.soundEffects == 1)
             {
-                audio.PlayOneShot(attackSound[UnityEngine.Random.Range(0, 3)], 0.5f);
+                audio.PlayOneShot(attackSound[Random.Range(0, 3)], 0.5f);
             }
         }
 
@@ -151,7 +150,7 @@ public class ZombiCtrlScript : MonoBehaviour
             zombiAttacking = 1;
 		}
 
-        if ( isAttack && GetComponent<ZombiCtrlScript>().life > 0)
+        if ( isAttack && life > 0)
         {
             anim.speed = 1.7f;
             GetComponent<Animator>().SetFloat("walk", 0.0f, 0.0f, Time.deltaTime);
@@ -188,7 +187,7 @@ public class ZombiCtrlScript : MonoBehaviour
 
         }
 
-		if (GetComponent<ZombiCtrlScript>().life <= 0) {
+		if (life <= 0) {
 			nav.destination = zombiesForDist.position;
 			GetComponent<Animator> ().SetFloat ("walk", 0.0f, 0.0f, Time.deltaTime);
 		    GetComponent<Animator> ().SetFloat ("attack", 0.0f, 0.0f, Time.deltaTime);
@@ -207,11 +206,11 @@ public class ZombiCtrlScript : MonoBehaviour
                     }
                     else if(zombiesForDist.name == "GirlScout1")
                     {
-                        audio.PlayOneShot(childDeathSound[UnityEngine.Random.Range(0, 1)], 1f);
+                        audio.PlayOneShot(childDeathSound[Random.Range(0, 1)], 1f);
                     }
                     else
                     {
-                        audio.PlayOneShot(deathSound[UnityEngine.Random.Range(0, 4)], 1f);
+                        audio.PlayOneShot(deathSound[Random.Range(0, 4)], 1f);
                     }
                 } 
                 isDeathSound = true;
@@ -236,7 +235,7 @@ public class ZombiCtrlScript : MonoBehaviour
 		         	       
 		nav.speed = 0.0f;
 	    fwd = zombiesForDist.TransformDirection (0, 0, nav.speed);
-	    rigidbody.MovePosition (new Vector3 (rigidbody.position.x,rigidbody.position.y,rigidbody.position.z) + (fwd * Time.deltaTime)); 
+	    rigidbody.MovePosition (rigidbody.position + (fwd * Time.deltaTime)); 
 		Invoke ("hideZombi",3.5f);
 		}
 
@@ -260,7 +259,7 @@ public class ZombiCtrlScript : MonoBehaviour
 
 	public void ApplyDamage(float damage)
 	{
-        GetComponent<ZombiCtrlScript>().life -= (int)damage;
+        life -= (int)damage;
     }
 
 	void hideZombi(){
