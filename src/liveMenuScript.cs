@@ -10,9 +10,9 @@ public class liveMenuScript : MonoBehaviour
     public AudioClip burningFire;
     public static bool isPlayBurning;
 
-    float firstVal = 0.4f;
-    float secondVal = 8.0f;
-    float thirdVal = 10.0f;
+    float downUntil = 0.4f;
+    float eatUntil = 8.0f;
+    float upUntil = 10.0f;
 
     void Start()
     {
@@ -26,16 +26,16 @@ public class liveMenuScript : MonoBehaviour
 
         if (zombie.gameObject.name == "Yaku")
         {
-            firstVal = 0.4f;
-            secondVal = 5.0f;
-            thirdVal = 15.0f;
+            downUntil = 0.4f;
+            eatUntil = 5.0f;
+            upUntil = 15.0f;
         }
 
         if (zombie.gameObject.name == "Prisoner")
         {
-            firstVal = 0.4f;
-            secondVal = 8.0f;
-            thirdVal = 12.0f;
+            downUntil = 0.4f;
+            eatUntil = 8.0f;
+            upUntil = 12.0f;
         }
 
         InvokeRepeating("soundCarHit", 1f, 4.172f);
@@ -67,7 +67,7 @@ public class liveMenuScript : MonoBehaviour
         else
         {
            
-            if (myTime < firstVal)
+            if (myTime < downUntil)
             {
                 GetComponent<Animator>().SetFloat("up", 0.0f, 0.0f, Time.deltaTime);
                 GetComponent<Animator>().SetFloat("down", 0.2f, 0.2f, Time.deltaTime);
@@ -76,14 +76,14 @@ public class liveMenuScript : MonoBehaviour
 
             }
 
-            else if (myTime >= firstVal && myTime < secondVal)
+            else if (myTime >= downUntil && myTime < eatUntil)
             {
                 GetComponent<Animator>().SetFloat("down", 0.0f, 0.0f, Time.deltaTime);
                 GetComponent<Animator>().SetFloat("eat", 0.2f, 0.2f, Time.deltaTime);
 
             }
 
-            else if (myTime >= secondVal && myTime < thirdVal)
+            else if (myTime >= eatUntil && myTime < upUntil)
             {
                 GetComponent<Animator>().SetFloat("eat", 0.0f, 0.0f, Time.deltaTime);
                 GetComponent<Animator>().SetFloat("up", 0.2f, 0.2f, Time.deltaTime);
